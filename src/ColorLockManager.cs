@@ -92,7 +92,7 @@ public class ColorLockManager : MonoBehaviour
     /// Writes the remembered key as 1 and reruns Awake and Start. This re-reads every flag,
     /// refreshes the buttons and hides the dialog again.
     /// </summary>
-    void unlockColorAndVinal()
+    public void unlockColorAndVinal()
     {
         PlayerPrefs.SetInt(saveThisPrefs, 1);
         Debug.Log(saveThisPrefs+" is saved with the value of 1");

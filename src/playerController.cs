@@ -36,7 +36,7 @@ public class playerController : MonoBehaviour
     {
         
     }
-    void limo()
+    public void limo()
     {
         LimoFireBtn.SetActive(true);
         RebotFireBtn.SetActive(false);
@@ -67,7 +67,7 @@ public class playerController : MonoBehaviour
     /// <summary>
     /// Unlike limo, parts swap at once, before the "car to rebot" animation starts.
     /// </summary>
-    void rebot()
+    public void rebot()
     {
         rebott.transform.position = limocar.transform.position;
         rebott.transform.rotation = limocar.transform.rotation;
