@@ -34,7 +34,7 @@ public class TimeManager : MonoBehaviour {
             // Example: 75.4 seconds left gives minutes 1, fraction 15, shown as "00:01:15".
             float minutes = Mathf.Floor(startTime / 60);
             float seconds = startTime % 60;
-            float fraction = Mathf.Round(seconds * 1);
+            float fraction = Mathf.Floor(seconds * 1);
 
             if(PlayerPositionManager.currentLevel != 10)
             timerText.text = "00:" + string.Format("{0:00}:{1:00}", minutes, fraction);

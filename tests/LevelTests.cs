@@ -147,12 +147,12 @@ public class LevelTests : Play
     public void J20_TimerCountsDownAndFailsOnce()
     {
         StartLevel(0);
-        Do("click ok", "wait 1");
+        Do("click ok", "wait 0.5");
         Assert.Equal("00:01:29", TextOf("timer"));
-        Do("wait 60");
-        Assert.Equal("00:00:29", TextOf("timer"));
+        Do("wait 29.9");
+        Assert.Equal("00:00:59", TextOf("timer"));
         Assert.False(Active("failedMenu"));
-        Do("wait 29.5");
+        Do("wait 59.7");
         Assert.True(Active("failedMenu"));
         Do("wait 1");
         Assert.Equal(1, Count("Inside Timer Class"));
