@@ -106,7 +106,7 @@ public static class Scenes
     {
         var garage = Add<ColorManager>("garage");
         garage.carBodyMaterial = new Material { name = "carBody" };
-        garage.colors = new[] { Color.white, Color.red, Color.blue, Color.green, Color.yellow, Color.black };
+        garage.colors = new[] { Color.red, Color.white, Color.blue, Color.green, Color.yellow, Color.black };
         var car = Obj("garageCar");
         garage.vinals = Enumerable.Range(0, 6).Select(i => Obj("carVinal" + i, car, i == 0)).ToArray();
         garage.ColorHolder = Obj("colorTab");

@@ -20,7 +20,7 @@ public class GarageTests : Play
         PlayerPrefs.SetInt("vinalTwo", 1);
         ToGarage();
         var garage = Find<ColorManager>();
-        Assert.Equal(Color.white, garage.carBodyMaterial.color);
+        Assert.Equal(Color.red, garage.carBodyMaterial.color);
         Do("click color2");
         Assert.Equal(Color.blue, garage.carBodyMaterial.color);
         Assert.Equal(Color.blue, VinalManager.SELECTED_COLOR);
@@ -44,7 +44,7 @@ public class GarageTests : Play
         ToGarage();
         var garage = Find<ColorManager>();
         garage.ChangeColorNow(6);
-        Assert.Equal(Color.white, garage.carBodyMaterial.color);
+        Assert.Equal(Color.red, garage.carBodyMaterial.color);
         Do("click showVinals", "click vinal0");
         garage.applyVinals(6);
         Assert.All(Vinals, Assert.False);
@@ -65,7 +65,7 @@ public class GarageTests : Play
         Assert.Equal(1, Get("vinal3").transform.childCount);
         Assert.False(Active("watchAd"));
         Do("click color1");
-        Assert.Equal(Color.white, Find<ColorManager>().carBodyMaterial.color);
+        Assert.Equal(Color.red, Find<ColorManager>().carBodyMaterial.color);
         Do("click colorOneLock");
         Assert.True(Active("watchAd"));
         Do("click closeAd");
