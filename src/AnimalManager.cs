@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts collisions on objects tagged "wolf" and removes each one two seconds after it is hit.
+/// Counts the player's collisions with objects tagged "wolf" and removes each one two seconds after it is hit.
 /// </summary>
 public class AnimalManager : MonoBehaviour
 {
@@ -24,8 +24,8 @@ public class AnimalManager : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
-        // The tag tested is this object's own, so any collision counts, whatever hit it.
-        if (CompareTag("wolf"))
+        // Only the player's collisions count, not the ground or any other collider.
+        if (CompareTag("wolf") && collision.gameObject.CompareTag("Player"))
         {
             wolf++;
             Debug.Log(wolf);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Mission rules: level 4 needs 10 pickups, and level 5 ends when a wolf-tagged object is hit.
+/// Mission rules: level 4 needs 10 pickups, and level 5 ends when the player hits a wolf-tagged object.
 /// </summary>
 public class coinDestinationMission : MonoBehaviour
 {
@@ -12,6 +12,7 @@ public class coinDestinationMission : MonoBehaviour
     /// </summary>
     static int coinPicked;
     public GameObject coinCollectText;
+    bool picked;
     void Awake()
     {
         mGameManager = FindObjectOfType<GameManager>();
@@ -37,11 +38,13 @@ public class coinDestinationMission : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        coinCollectText.GetComponentInChildren<UnityEngine.UI.Text>().text = coinPicked.ToString();
+        // The counter is destroyed once the ten pickups are made.
+        if (coinCollectText != null)
+            coinCollectText.GetComponentInChildren<UnityEngine.UI.Text>().text = coinPicked.ToString();
     }
     void OnCollisionEnter(Collision collision)
     {
-        if (PlayerPositionManager.currentLevel == 5 && CompareTag("wolf"))
+        if (PlayerPositionManager.currentLevel == 5 && CompareTag("wolf") && collision.gameObject.CompareTag("Player"))
         {
             this.gameObject.GetComponent<Animation>().Play("death");
             Invoke("finishObject", 2.0f);
@@ -63,12 +66,16 @@ public class coinDestinationMission : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
+        // Only the player's first entry is a pickup.
+        if (!col.CompareTag("Player") || picked)
+            return;
+        picked = true;
         if (PlayerPositionManager.currentLevel == 4)
         {
             coinPicked++;
             Debug.Log("coinPicked" + coinPicked);
         }
-        // The MapMarker component is removed on any trigger entry, whatever the level.
+        // The MapMarker component is removed on the pickup, whatever the level.
         Destroy(gameObject.GetComponent<MapMarker>());
         if (PlayerPositionManager.currentLevel == 4 && coinPicked >= 10)
         {

@@ -78,7 +78,10 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        /// <summary>Like Unity, throws when the object has been destroyed.</summary>
+        public T GetComponent<T>() =>
+            destroyed ? throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.")
+                : components.OfType<T>().FirstOrDefault();
 
         public T GetComponentInChildren<T>()
         {
@@ -187,6 +190,11 @@ namespace UnityEngine
             var entry = (this, routine);
             if (Engine.Step(entry)) Engine.routines.Add(entry);
         }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     /// <summary>

@@ -239,7 +239,7 @@ public class LevelTests : Play
         Do("click ok");
         Assert.False(Active("arrow"));
         Assert.True(Active("pickupCounter"));
-        Do("enter limo pickup1");
+        Do("enter coin1 pickup1", "enter limo pickup1", "enter limo pickup1");
         Assert.Equal("1", TextOf("pickupCounter"));
         Assert.Null(Get("pickup1").GetComponent<MapMarker>());
         for (int p = 2; p <= 9; p++) Do("enter limo pickup" + p);
@@ -249,6 +249,7 @@ public class LevelTests : Play
         Assert.False(Active("completeMenu"));
         Do("wait 0.2");
         Assert.True(Active("completeMenu"));
+        Assert.DoesNotContain("MissingReferenceException", Printed);
     }
 
     [Fact]
@@ -282,7 +283,11 @@ public class LevelTests : Play
     public void J25_EachHitOnAWolfCounts()
     {
         StartLevel(5);
-        Do("click ok", "hit limo wolf", "hit limo wolf");
+        Do("click ok", "hit coin1 wolf", "wait 2.1");
+        Assert.Equal(0, AnimalManager.wolf);
+        Assert.NotNull(Get("wolf"));
+        Assert.False(Active("completeMenu"));
+        Do("hit limo wolf", "hit limo wolf");
         Assert.Equal(2, AnimalManager.wolf);
         Do("wait 1.9");
         Assert.NotNull(Get("wolf"));
