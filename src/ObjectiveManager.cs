@@ -89,6 +89,7 @@ public class ObjectiveManager : MonoBehaviour
     }
     public void menuBtnfn()
     {
+        Time.timeScale = 1;
         Application.LoadLevel("startMenu");
     }
 

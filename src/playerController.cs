@@ -69,6 +69,8 @@ public class playerController : MonoBehaviour
     /// </summary>
     public void rebot()
     {
+        // A swap still pending from limo() would show the car parts again.
+        CancelInvoke("RebotToLimo");
         rebott.transform.position = limocar.transform.position;
         rebott.transform.rotation = limocar.transform.rotation;
         LimoFireBtn.SetActive(false);

@@ -185,6 +185,9 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) =>
             Engine.invokes.Add((this, methodName, Time.time + time, Time.frameCount));
 
+        public void CancelInvoke(string methodName) =>
+            Engine.invokes.RemoveAll(call => ReferenceEquals(call.target, this) && call.method == methodName);
+
         public void StartCoroutine(IEnumerator routine)
         {
             var entry = (this, routine);

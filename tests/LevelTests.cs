@@ -79,6 +79,7 @@ public class LevelTests : Play
         StartLevel(2, menuFirst: false);
         Do("click menu");
         Assert.Equal("startMenu", Scene);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
@@ -359,6 +360,8 @@ public class LevelTests : Play
         Assert.True(Active("robot"));
         Do("wait 1");
         Assert.Equal((true, false), (Active("limo"), Active("robot")));
+        Do("click toRobot", "click toCar", "click toRobot", "wait 1");
+        Assert.Equal((false, true), (Active("limo"), Active("robot")));
     }
 
     [Fact]
