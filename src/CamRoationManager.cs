@@ -77,13 +77,12 @@ public class CamRoationManager : MonoBehaviour
     }
     void rotateLeft()
     {
-        // rotation.y is the quaternion's y component (between -1 and 1), not an angle, so each
-        // call turns by roughly rotationFactor degrees in world-independent local space.
-        camHolder.transform.Rotate(0, camHolder.transform.rotation.y - rotationFactor, 0);
+        // Each call turns by rotationFactor degrees about the holder's own Y axis, whatever its heading.
+        camHolder.transform.Rotate(0, -rotationFactor, 0);
 
     }
     void rotateRight()
     {
-        camHolder.transform.Rotate(0, camHolder.transform.rotation.y + rotationFactor, 0);
+        camHolder.transform.Rotate(0, rotationFactor, 0);
     }
 }

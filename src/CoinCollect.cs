@@ -26,11 +26,11 @@ public class CoinCollect : MonoBehaviour
         transform.Rotate(new Vector3(0, 90, 0) * Time.deltaTime);
 
     }
-    public void OnTriggerEnter()
+    public void OnTriggerEnter(Collider col)
     {
-        if (gameObject.CompareTag("coin"))
+        if (gameObject.CompareTag("coin") && col.CompareTag("Player"))
         {
-            // Any collider entering the trigger collects the coin. For example, a saved total of
+            // Only the player entering the trigger collects the coin. For example, a saved total of
             // 100 becomes 250 after three pickups.
             count+=50;
             PlayerPrefs.SetInt("count",count);
