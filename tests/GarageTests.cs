@@ -14,7 +14,7 @@ public class GarageTests : Play
     static bool[] Vinals => Enumerable.Range(0, 6).Select(i => Active("carVinal" + i)).ToArray();
 
     [Fact]
-    public void J08_ColourAndVinalAreAppliedAndRecorded()
+    public void ColourAndVinalAreAppliedAndRecorded()
     {
         PlayerPrefs.SetInt("colorTwo", 1);
         PlayerPrefs.SetInt("vinalTwo", 1);
@@ -39,7 +39,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void J08_NumbersOutOfRangeChangeNothing()
+    public void NumbersOutOfRangeChangeNothing()
     {
         ToGarage();
         var garage = Find<ColorManager>();
@@ -52,7 +52,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void J09_LocksAndTheWatchAdUnlock()
+    public void LocksAndTheWatchAdUnlock()
     {
         PlayerPrefs.SetInt("vinalThree", 1);
         ToGarage();
@@ -80,7 +80,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void J10_TheGarageVinalIsOnTheCarInPlay()
+    public void TheGarageVinalIsOnTheCarInPlay()
     {
         PlayerPrefs.SetInt("vinalFour", 1);
         ToGarage();

@@ -7,7 +7,7 @@ public class LevelTests : Play
     static string[] LevelKeys = { "levelTwo", "levelThere", "levelFour", "levelFive", "levelSix", "levelSeven", "levelEight", "levelNine", "levelTen" };
 
     [Fact]
-    public void J13_LevelSelectionLocksScrollsAndStarts()
+    public void LevelSelectionLocksScrollsAndStarts()
     {
         ToMenu();
         PlayerPrefs.SetInt("levelThere", 1);
@@ -34,7 +34,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J14_LoadingFollowsProgressThenOpensTheLevel()
+    public void LoadingFollowsProgressThenOpensTheLevel()
     {
         Go("loading");
         var bar = Get("loadingBar").GetComponent<UnityEngine.UI.Slider>();
@@ -51,7 +51,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J15_OnlyTheCurrentLevelStays()
+    public void OnlyTheCurrentLevelStays()
     {
         StartLevel(3);
         Assert.True(Active("map3"));
@@ -67,7 +67,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J16_ObjectiveFreezesTimeUntilOk()
+    public void ObjectiveFreezesTimeUntilOk()
     {
         StartLevel(2);
         Assert.True(Active("objective"));
@@ -83,7 +83,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J17_HudPerLevel()
+    public void HudPerLevel()
     {
         StartLevel(10);
         foreach (var name in new[] { "arrow", "coinBar", "distanceBar", "timeBar", "timerImage", "enemyCounter" }) Assert.False(Active(name));
@@ -98,7 +98,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J18_PauseResumeRestartHome()
+    public void PauseResumeRestartHome()
     {
         StartLevel(0);
         Do("click ok", "click pause");
@@ -116,7 +116,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J19_NextLevelUnlocksTheOneAfter()
+    public void NextLevelUnlocksTheOneAfter()
     {
         StartLevel(0);
         Do("click ok");
@@ -130,7 +130,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J19_EachLevelUnlocksTheOneAfterUpToTheLast()
+    public void EachLevelUnlocksTheOneAfterUpToTheLast()
     {
         ToMenu();
         for (int level = 0; level <= 8; level++)
@@ -145,7 +145,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J20_TimerCountsDownAndFailsOnce()
+    public void TimerCountsDownAndFailsOnce()
     {
         StartLevel(0);
         Do("click ok", "wait 0.5");
@@ -161,7 +161,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J20_FreeDriveHasNoTimerFailAndNoObjective()
+    public void FreeDriveHasNoTimerFailAndNoObjective()
     {
         StartLevel(10);
         Assert.False(Active("objective"));
@@ -172,7 +172,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J21_RammingWrecksEnemiesAndCompletesAtTheTarget()
+    public void RammingWrecksEnemiesAndCompletesAtTheTarget()
     {
         StartLevel(2);
         Do("click ok");
@@ -201,7 +201,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J21_EachLevelNeedsItsOwnTarget()
+    public void EachLevelNeedsItsOwnTarget()
     {
         int[] targets = { 1, 1, 2, 3, 4, 5, 6, 7, 7, 7 };
         ToMenu();
@@ -220,7 +220,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J22_EnemyFacesTheActiveForm()
+    public void EnemyFacesTheActiveForm()
     {
         StartLevel(0);
         Do("click ok");
@@ -234,7 +234,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J23_CoinMissionCountsTenPickups()
+    public void CoinMissionCountsTenPickups()
     {
         StartLevel(4);
         Do("click ok");
@@ -254,7 +254,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J23_WolfMissionCompletesWhenTheWolfIsHit()
+    public void WolfMissionCompletesWhenTheWolfIsHit()
     {
         StartLevel(5);
         Do("click ok");
@@ -267,7 +267,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J24_CoinsAddFiftyAndSpin()
+    public void CoinsAddFiftyAndSpin()
     {
         StartLevel(0);
         Do("click ok");
@@ -281,7 +281,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J25_EachHitOnAWolfCounts()
+    public void EachHitOnAWolfCounts()
     {
         StartLevel(5);
         Do("click ok", "hit coin1 wolf", "wait 2.1");
@@ -297,7 +297,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J26_GoalAndBoxCompleteTheLevel()
+    public void GoalAndBoxCompleteTheLevel()
     {
         StartLevel(0);
         Do("click ok", "enter limo goal");
@@ -313,7 +313,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J27_ArrowPointsAtTheGoal()
+    public void ArrowPointsAtTheGoal()
     {
         StartLevel(6);
         Do("click ok");
@@ -326,7 +326,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J28_HelicopterDistanceAndFall()
+    public void HelicopterDistanceAndFall()
     {
         StartLevel(7);
         Do("click ok");
@@ -337,7 +337,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J29_CarTurnsIntoRobotAndBack()
+    public void CarTurnsIntoRobotAndBack()
     {
         StartLevel(0);
         Do("click ok");
@@ -365,7 +365,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J30_FiringSpawnsABullet()
+    public void FiringSpawnsABullet()
     {
         StartLevel(0);
         Do("click ok", "click limoFire");
@@ -379,7 +379,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J31_CamerasAndSpinning()
+    public void CamerasAndSpinning()
     {
         ToMenu();
         Do("click play");

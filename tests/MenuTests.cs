@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests : Play
 {
     [Fact]
-    public void J01_SplashShowsFourSecondsThenStartMenu()
+    public void SplashShowsFourSecondsThenStartMenu()
     {
         Assert.Equal("splash", Scene);
         Do("wait 3.9");
@@ -16,7 +16,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J02_MainMenuShowsLoadingImageLoadsSceneAndQuits()
+    public void MainMenuShowsLoadingImageLoadsSceneAndQuits()
     {
         ToMenu();
         Assert.False(Active("loadingImg"));
@@ -29,7 +29,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J03_LinksGoToTheSystem()
+    public void LinksGoToTheSystem()
     {
         ToMenu();
         Do("click rate", "click moreGames");
@@ -38,7 +38,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J04_CoinLabelShowsSavedTotal()
+    public void CoinLabelShowsSavedTotal()
     {
         ToMenu();
         Assert.Equal("0", TextOf("coinLabel"));
@@ -49,7 +49,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J05_PanelSlidesInAndOut()
+    public void PanelSlidesInAndOut()
     {
         ToMenu();
         var animator = Get("panel").GetComponent<Animator>();
@@ -66,7 +66,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J06_MusicLivesThroughTheMenusOnly()
+    public void MusicLivesThroughTheMenusOnly()
     {
         ToMenu();
         var music = Get("music");
@@ -82,7 +82,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J07_VehicleSelectionCyclesSavesAndGoesBack()
+    public void VehicleSelectionCyclesSavesAndGoesBack()
     {
         ToMenu();
         Do("click play", "click left");
@@ -100,7 +100,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J11_ModeSelection()
+    public void ModeSelection()
     {
         ToMenu();
         Go("select_mode");
@@ -115,7 +115,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J12_SteeringChoiceSetsBothFlags()
+    public void SteeringChoiceSetsBothFlags()
     {
         ToMenu();
         var settings = RCC_Settings.instance;
@@ -128,7 +128,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J32_AdsRotateThroughTheNetworks()
+    public void AdsRotateThroughTheNetworks()
     {
         ToMenu();
         Assert.Contains("Chartboost: cache interstitial Default", Printed);
@@ -149,7 +149,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J33_BackToMainFromTheGarage()
+    public void BackToMainFromTheGarage()
     {
         ToMenu();
         Do("click play", "click select0", "click back");
