@@ -87,8 +87,7 @@ public class SelectionManager : MonoBehaviour
         // Right from 2 wraps to 0.
         if (index >= 2)
         {
-            index = -1;
-            index += 1;
+            index = 0;
         }
         else
         {

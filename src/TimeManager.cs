@@ -9,7 +9,7 @@ public class TimeManager : MonoBehaviour {
 
     public Text timerText;
     public float[] times;
-    private float startTime;
+    private float timeLeft;
     /// <summary>
     /// Static, so it survives scene loads; Start resets it for each level.
     /// </summary>
@@ -17,7 +17,7 @@ public class TimeManager : MonoBehaviour {
 	public GameManager mGameManager;
 
     void Awake() {
-        // Levels outside 0–9 match no case and leave startTime at 0.
+        // Levels outside 0–9 match no case and leave timeLeft at 0.
         timeSetter(PlayerPositionManager.currentLevel);
     }
 
@@ -29,17 +29,17 @@ public class TimeManager : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         if (!isTimerStoped) {
-            startTime -= Time.deltaTime;
+            timeLeft -= Time.deltaTime;
 
-            // Example: 75.4 seconds left gives minutes 1, fraction 15, shown as "00:01:15".
-            float minutes = Mathf.Floor(startTime / 60);
-            float seconds = startTime % 60;
-            float fraction = Mathf.Floor(seconds * 1);
+            // Example: 75.4 seconds left gives minutes 1, wholeSeconds 15, shown as "00:01:15".
+            float minutes = Mathf.Floor(timeLeft / 60);
+            float seconds = timeLeft % 60;
+            float wholeSeconds = Mathf.Floor(seconds);
 
             if(PlayerPositionManager.currentLevel != 10)
-            timerText.text = "00:" + string.Format("{0:00}:{1:00}", minutes, fraction);
+            timerText.text = "00:" + string.Format("{0:00}:{1:00}", minutes, wholeSeconds);
 
-            if (startTime <= 0 && PlayerPositionManager.currentLevel != 10) {
+            if (timeLeft <= 0 && PlayerPositionManager.currentLevel != 10) {
                 mGameManager.levelFailed();
                 Debug.Log("Inside Timer Class");
                 // Stopping here makes levelFailed run only once.
@@ -53,34 +53,34 @@ public class TimeManager : MonoBehaviour {
         switch (number)
         {
             case 0:
-                startTime = times[0];
+                timeLeft = times[0];
                 break;
             case 1:
-                startTime = times[1];
+                timeLeft = times[1];
                 break;
             case 2:
-                startTime = times[2];
+                timeLeft = times[2];
                 break;
             case 3:
-                startTime = times[3];
+                timeLeft = times[3];
                 break;
             case 4:
-                startTime = times[4];
+                timeLeft = times[4];
                 break;
             case 5:
-                startTime = times[5];
+                timeLeft = times[5];
                 break;
             case 6:
-                startTime = times[6];
+                timeLeft = times[6];
                 break;
             case 7:
-                startTime = times[7];
+                timeLeft = times[7];
                 break;
             case 8:
-                startTime = times[8];
+                timeLeft = times[8];
                 break;
             case 9:
-                startTime = times[9];
+                timeLeft = times[9];
                 break;
         }
     }

@@ -102,8 +102,7 @@ public class Kaizen : MonoBehaviour {
 
     void RequestBanner()
     {
-        string adUnitId = bannerID; 
-        bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(bannerID, AdSize.SmartBanner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
 
@@ -111,8 +110,7 @@ public class Kaizen : MonoBehaviour {
 
     public void RequestInterstitial()
     {
-        string adUnitId = intertitalID;
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(intertitalID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
 

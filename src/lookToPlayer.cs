@@ -4,7 +4,6 @@ public class lookToPlayer : MonoBehaviour {
 
     private GameObject player;
 
-    private Vector3 lookto;
     public GameObject limo;
     public GameObject rebot;
     private int delay;
@@ -34,15 +33,14 @@ public class lookToPlayer : MonoBehaviour {
 
         if (delay == 100)
         {
-            loook();
+            lookAtPlayer();
             delay = 0;
         }
 
 	}
 
-    void loook()
+    void lookAtPlayer()
     {
-        lookto = new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z);
-        gameObject.transform.LookAt(lookto);
+        gameObject.transform.LookAt(player.transform.position);
     }
 }
