@@ -79,10 +79,10 @@ public class ColorLockManager : MonoBehaviour
     /// <summary>
     /// Remembers which PlayerPrefs key to set once the ad dialog finishes.
     /// </summary>
-    public void watchAdToUnlock(string playerPerfString)
+    public void watchAdToUnlock(string playerPrefsKey)
     {
         watchAdDailog.SetActive(true);
-        saveThisPrefs = playerPerfString;
+        saveThisPrefs = playerPrefsKey;
     }
     public void hideWatchAd()
     {

@@ -12,7 +12,6 @@ public class LoadingManager : MonoBehaviour
     
     private AsyncOperation asyncOper;
 
-    private float num = 0;
     void Start()
     {
        startLoading();
